@@ -30,6 +30,14 @@ public class ClickEventManager : MonoBehaviour {
 
 	}
 
+	// Hands the name of the GUI element released over to CheckGUIClick.
+	void Update () {
+		if (Input.GetMouseButtonUp (0)) {
+			GUIElement clicked = Camera.main.GetComponent<GUILayer> ().HitTest (Input.mousePosition);
+			CheckGUIClick (clicked != null ? clicked.name : null);
+		}
+	}
+
 	void checkLocks(){
 		if (Application.loadedLevelName == "Intro") {
 			print("store Checking...............");
@@ -187,6 +195,22 @@ public class ClickEventManager : MonoBehaviour {
 			
 			break;
 				
+		case "Btn_Play":
+
+				if(Application.loadedLevelName=="Intro"){
+					StaticVariables.modeSelected="Beginner";
+					LoadingGame.levelNameLoad="LevelSelection";
+				Application.LoadLevel("LoadingGame");
+
+				}else if(Application.loadedLevelName=="CarSelection"){
+					StaticVariables.carChosen=true;
+					LoadingGame.levelNameLoad=StaticVariables.levelSelected;
+				Application.LoadLevel("LoadingGame");
+				}
+
+
+		break;
+
 		case "Btn_Back":
 
 				if(Application.loadedLevelName=="CarSelection"){
