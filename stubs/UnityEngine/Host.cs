@@ -56,10 +56,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in scripts.Where(s => s.Ready && !s.started).ToList())
 			{
 				script.started = true;
-				script.Call("Start");
+				script.Deliver("Start");
 			}
-			foreach (MonoBehaviour script in scripts) if (script.Ready && script.started) script.Call("FixedUpdate");
-			foreach (MonoBehaviour script in scripts) if (script.Ready && script.started) script.Call("Update");
+			foreach (MonoBehaviour script in scripts) if (script.Ready && script.started) script.Deliver("FixedUpdate");
+			foreach (MonoBehaviour script in scripts) if (script.Ready && script.started) script.Deliver("Update");
 			foreach (Coroutine due in coroutines.Where(c => frame >= c.wakeFrame && Time.now >= c.wakeAt - 1e-6).ToList())
 			{
 				coroutines.Remove(due);
@@ -141,7 +141,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().Where(s => !s.awake).ToList())
 			{
 				script.awake = true;
-				script.Call("Awake");
+				script.Deliver("Awake");
 			}
 			foreach (Transform child in target.transform.children.ToList()) Wake(child.gameObject);
 		}

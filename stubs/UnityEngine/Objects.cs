@@ -100,7 +100,7 @@ namespace UnityEngine
 		{
 			if (!activeInHierarchy) return;
 			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
-				script.Call(methodName, value);
+				script.Deliver(methodName, value);
 		}
 	}
 
@@ -156,11 +156,11 @@ namespace UnityEngine
 		IEnumerator InvokeLater(string methodName, float time)
 		{
 			yield return new WaitForSeconds(time);
-			Call(methodName);
+			Deliver(methodName);
 		}
 
 		/// <summary>Calls a message of the script; like the engine, it logs what the script throws and goes on.</summary>
-		internal void Call(string methodName, object value = null)
+		internal void Deliver(string methodName, object value = null)
 		{
 			MethodInfo method = GetType().GetMethod(methodName, Members);
 			if (method == null) return;
