@@ -166,10 +166,11 @@ public static class Scenes
 		bar.transform.localScale = new Vector3(0, 0, 1);
 		bar.pixelInset = new Rect(-100, -10, 200, 20);
 		bar.gameObject.AddComponent<EnergyBar>();
+		GUITexture timeShow = Gui("Time Show", 0.9f, 0.9f);
+		timeShow.texture = new Texture2D(128, 64);
 		GameObject timer = Make("Timer");
 		timer.AddComponent<GUIText>();
-		timer.AddComponent<TimerControl>().timeShow = Gui("Time Show", 0.9f, 0.9f);
-		timer.GetComponent<TimerControl>().timeShow.texture = new Texture2D(128, 64);
+		timer.AddComponent<TimerControl>().timeShow = timeShow;
 	}
 
 	public static void LevelWinScene()

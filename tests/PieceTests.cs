@@ -236,7 +236,10 @@ public class PieceTests : GameTest
 		GameObject van = Built("Van", () =>
 		{
 			Scenes.Make("Van").AddComponent<VLC>()._hitSound = new AudioClip { name = "Own Horn" };
-			Scenes.Make("GameManager").AddComponent<GameManager>().vlcSound = new AudioClip { name = "Level Horn" };
+			GameManager manager = Scenes.Make("GameManager").AddComponent<GameManager>();
+			manager.vlcSound = new AudioClip { name = "Level Horn" };
+			manager.levelFailPage = Scenes.Make("Level Fail Page");
+			manager.cars = new GameObject[0];
 		});
 		Collision player = new Collision(Scenes.Make("Car", tag: "Player"));
 		Assert.Contains("Sound Level Horn", Output(() => van.SendMessage("OnCollisionEnter", player)));

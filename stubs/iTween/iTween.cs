@@ -18,6 +18,7 @@ public class iTween : MonoBehaviour
 	LoopType loopType;
 	bool begun;
 	Vector3 from, to;
+	float fromAlpha, toAlpha;
 	Vector3[] path;
 	float pathLength;
 	GUITexture fadedTexture;
@@ -75,8 +76,8 @@ public class iTween : MonoBehaviour
 		{
 			fadedTexture = GetComponent<GUITexture>();
 			fadedText = GetComponent<GUIText>();
-			from = new Vector3(fadedTexture != null ? fadedTexture.color.a : fadedText != null ? fadedText.color.a : 0, 0, 0);
-			to = new Vector3(Convert.ToSingle(args["alpha"]), 0, 0);
+			fromAlpha = fadedTexture != null ? fadedTexture.color.a : fadedText != null ? fadedText.color.a : 0;
+			toAlpha = Convert.ToSingle(args["alpha"]);
 			return;
 		}
 		from = kind == "move" ? transform.position : transform.localScale;
@@ -97,7 +98,7 @@ public class iTween : MonoBehaviour
 	{
 		if (kind == "fade")
 		{
-			float alpha = from.x + (to.x - from.x) * share;
+			float alpha = fromAlpha + (toAlpha - fromAlpha) * share;
 			if (fadedTexture != null) { Color c = fadedTexture.color; c.a = alpha; fadedTexture.color = c; }
 			else if (fadedText != null) { Color c = fadedText.color; c.a = alpha; fadedText.color = c; }
 		}
