@@ -173,6 +173,7 @@ namespace UnityEngine
 			if (!(target is GameObject o)) return;
 			foreach (Transform child in o.transform.children.ToList()) Remove(child.gameObject);
 			foreach (Component c in o.components) c.destroyed = true;
+			o.transform.parent?.children.Remove(o.transform);
 			o.destroyed = true;
 			GameObject.all.Remove(o);
 		}
