@@ -28,9 +28,7 @@ namespace UnityEngine
 				Debug.Log($"Level '{name}' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			foreach (GameObject o in GameObject.all.ToList()) Remove(o);
-			coroutines.Clear();
-			doomed.Clear();
+			DestroyAll();
 			Application.loadedLevelName = name;
 			Time.sinceLevelLoad = 0;
 			building = true;
@@ -111,9 +109,7 @@ namespace UnityEngine
 		/// <summary>Destroys every object and clears the preferences, time, input, screen and registered scenes.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject o in GameObject.all.ToList()) Remove(o);
-			coroutines.Clear();
-			doomed.Clear();
+			DestroyAll();
 			scenes.Clear();
 			PlayerPrefs.ints.Clear();
 			PlayerPrefs.strings.Clear();
@@ -161,6 +157,13 @@ namespace UnityEngine
 			coroutine.wakeFrame = frame + 1;
 			coroutine.wakeAt = coroutine.body.Current is WaitForSeconds wait ? Time.now + wait.seconds : 0;
 			coroutines.Add(coroutine);
+		}
+
+		static void DestroyAll()
+		{
+			foreach (GameObject o in GameObject.all.ToList()) Remove(o);
+			coroutines.Clear();
+			doomed.Clear();
 		}
 
 		static void Remove(Object target)
