@@ -180,12 +180,16 @@ public class PieceTests : GameTest
 		GameObject shadow = Built("Shadow", () =>
 		{
 			DropEffect drop = Scenes.Make("Drop").AddComponent<DropEffect>();
+			drop.delay = 1.5f;
 			drop.shadow = Scenes.Gui("Shadow", 0.5f, 0.5f).gameObject;
+			drop.shadow.guiTexture.color = new Color(0, 0, 0, 0);
 			drop.DustEffect = dust = Scenes.Make("Dust");
 		});
 		Assert.False(dust.activeInHierarchy);
-		Host.Run(1);
-		Assert.InRange(shadow.guiTexture.color.a, 0.6f, 1);
+		Host.Run(1.4f);
+		Assert.Equal(0, shadow.guiTexture.color.a);
+		Host.Run(2.14f);
+		Assert.Equal(1, shadow.guiTexture.color.a);
 	}
 
 	[Fact]

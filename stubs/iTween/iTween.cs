@@ -38,10 +38,8 @@ public class iTween : MonoBehaviour
 	public static void ScaleAdd(GameObject target, Hashtable args) => Launch(target, "scale", true, args);
 	public static void FadeTo(GameObject target, Hashtable args) => Launch(target, "fade", false, args);
 
-	/// <summary>A new tween replaces the one of the same kind running on the object.</summary>
 	static void Launch(GameObject target, string kind, bool add, Hashtable args)
 	{
-		foreach (iTween running in target.GetComponents<iTween>().Where(t => t.kind == kind)) Destroy(running);
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.add = add;
@@ -58,6 +56,7 @@ public class iTween : MonoBehaviour
 	{
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
+		if (!begun && Conflicts()) return;
 		if (!begun) Begin();
 		float t = time > 0 ? (elapsed - delay) / time : 1;
 		bool done = t >= 1 && loopType == LoopType.none;
@@ -66,6 +65,22 @@ public class iTween : MonoBehaviour
 		else if (loopType == LoopType.pingPong) t = Mathf.PingPong(t, 1);
 		Apply(Ease(t));
 		if (done) Destroy(this);
+	}
+
+	/// <summary>As it begins, the tween stops the one of its kind running on the object, or, where that one was
+	/// launched with the very same arguments, ends itself and lets that one go on.</summary>
+	bool Conflicts()
+	{
+		foreach (iTween running in gameObject.GetComponents<iTween>().Where(t => t != this && t.begun && t.kind == kind && !Host.doomed.Contains(t)))
+		{
+			if (running.add == add && running.args.Count == args.Count && args.Keys.Cast<object>().All(k => running.args.ContainsKey(k) && Equals(running.args[k], args[k])))
+			{
+				Destroy(this);
+				return true;
+			}
+			Destroy(running);
+		}
+		return false;
 	}
 
 	/// <summary>Takes the start value once the delay is over, and works out the target.</summary>
