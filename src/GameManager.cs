@@ -21,6 +21,7 @@ public class GameManager : MonoBehaviour {
 		StaticVariables.currentLevelName=Application.loadedLevelName;
 		StaticVariables.currentLevel=int.Parse(Application.loadedLevelName.Substring("Level".Length));
 		StaticVariables._carDamage=0;
+		StaticVariables.gameComplete=false;
 		levelFailPage.SetActive(false);
 		for(int i=0;i<cars.Length;i++){
 			cars[i].SetActive(i==StaticVariables.carNumber);

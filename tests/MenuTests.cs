@@ -46,6 +46,16 @@ public class MenuTests : GameTest
 		Assert.True(StaticVariables.gameComplete);
 		Assert.Null(Find("Btn_NextLevel"));
 		Assert.Equal(0.65f, Find("Btn_GHome").transform.position.y, 3);
+		ClickEventManager.CheckGUIClick("Btn_GHome");
+		Host.Run(0.2f);
+		Assert.Equal("Intro", Application.loadedLevelName);
+		Host.Scene("Level04", Scenes.LevelScene);
+		Load("Level04");
+		GameManager.gameManager.LevelWin();
+		Host.Run(0.2f);
+		Assert.Equal("LevelWin", Application.loadedLevelName);
+		Assert.NotNull(Find("Btn_NextLevel"));
+		Assert.Equal("500", Find("Level Score").GetComponent<GUIText>().text);
 	}
 
 	[Fact]
