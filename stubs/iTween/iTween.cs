@@ -56,8 +56,11 @@ public class iTween : MonoBehaviour
 	{
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
-		if (!begun && Conflicts()) return;
-		if (!begun) Begin();
+		if (!begun)
+		{
+			if (Conflicts()) return;
+			Begin();
+		}
 		float t = time > 0 ? (elapsed - delay) / time : 1;
 		bool done = t >= 1 && loopType == LoopType.none;
 		if (done) t = 1;
