@@ -9,6 +9,7 @@ public class ParkingTrigger : MonoBehaviour
 {
 	bool CarFront;
 	bool CarBack;
+	bool Waiting;
 	GameObject BarSlider;
 	public GameObject[] PathFollowCount;
 	
@@ -52,7 +53,7 @@ public class ParkingTrigger : MonoBehaviour
 		if (CarFront == true && CarBack == true) 
 		{	
 		EnergyBar.ValuePassed = 75;
-		// Started on every frame both are inside, so several waits can run at once; each checks
+		// Started on every frame both are inside, but only one wait runs at a time; it checks
 		// again before calling LevelWin.
 		StartCoroutine(CarParked(2));
 		}
@@ -98,7 +99,10 @@ public class ParkingTrigger : MonoBehaviour
     IEnumerator CarParked(float ParkedSec) 
 	{
 		EnergyBar.ValuePassed = 85;
+		if (Waiting) yield break;
+		Waiting = true;
     	yield return new WaitForSeconds (ParkedSec);
+		Waiting = false;
     	if (CarFront == true && CarBack == true) 
 		{	
 		GameManager.gameManager.LevelWin();

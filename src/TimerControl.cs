@@ -47,9 +47,9 @@ public class TimerControl : MonoBehaviour {
 		// forward at once.
 		missionTimer = Time.timeSinceLevelLoad + StaticVariables._penaltyTime;
 		
-		sec = missionTimer % 60f;
+		sec = (int)(missionTimer % 60f);
         min = (int)(missionTimer / 60f);
-		// Seconds are formatted to two digits, e.g. 125.4 s shows as "2:05".
+		// Whole seconds are formatted to two digits, e.g. 125.4 s shows as "2:05" and 59.7 s as "0:59".
 		guiText.text = string.Format("{0:0}:{1:00} ",min,sec);
 		
 	

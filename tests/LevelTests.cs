@@ -69,6 +69,11 @@ public class LevelTests : GameTest
 		Assert.Null(Find("BarSlider"));
 		Host.Run(2);
 		Assert.Equal("Level01", Application.loadedLevelName);
+		Park(1.9f);
+		bay.SendMessage("OnTriggerExit", front);
+		Host.Run(0.5f);
+		Park(1);
+		Assert.Equal("Level01", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -138,7 +143,9 @@ public class LevelTests : GameTest
 		Assert.Equal(192, inset.width, 3);
 		Assert.Equal(96, inset.height, 3);
 		Assert.Equal(1920 / 25, timer.GetComponent<GUIText>().fontSize);
-		Host.Run(65);
+		Host.Run(59.7f);
+		Assert.Equal("0:59 ", timer.GetComponent<GUIText>().text);
+		Host.Run(5.3f);
 		Assert.Equal("1:05 ", timer.GetComponent<GUIText>().text);
 		StaticVariables._penaltyTime = 60;
 		Host.Frame(0.02f);
