@@ -15,6 +15,7 @@ public class MoveUIBase : MonoBehaviour
 	public float time=0;
 	public float delay=0;
 	public float _val;
+	float _xVal;
 	
 	public iTween.EaseType effectType;
 	public iTween.LoopType loopType;
@@ -29,11 +30,12 @@ public class MoveUIBase : MonoBehaviour
 		StartCoroutine("Call");
 	
 		// Shifts the object one unit toward the side it enters from and keeps the original x in
-		// _val as the tween target.
+		// _xVal as the tween target, and in _val.
 		if (xDir)
 		{
 			Vector3 _pos = transform.position;
 			_val = _pos.x;
+			_xVal = _pos.x;
 			if (left)
 			{
 				_pos.x -=1;
@@ -84,18 +86,21 @@ public class MoveUIBase : MonoBehaviour
 		if (xDir)
 		{
 			iTween.MoveTo(gameObject,iTween.Hash(
-				"x",_val,
+				"x",_xVal,
 				"looptype",loopType,
 				"time",time,
 				"easeType",effectType));			
 		}
 		if (yDir)
 		{
-			iTween.MoveTo(gameObject,iTween.Hash(
+			Hashtable _move = iTween.Hash(
 				"y",_val,
 				"looptype",loopType,
 				"time",time,
-				"easeType",effectType));	
+				"easeType",effectType);
+			// iTween stops the x move when this one begins, so this one takes the x target too.
+			if (xDir) _move["x"] = _xVal;
+			iTween.MoveTo(gameObject,_move);	
 		}
 
 	}

@@ -267,5 +267,16 @@ public class PieceTests : GameTest
 		Host.Run(2);
 		Assert.Equal(0.5f, sign.transform.position.x, 3);
 		Assert.Equal(1.5f, sign.transform.localScale.x, 3);
+		sign = Built("Sign", () =>
+		{
+			GameObject made = Scenes.Make("Sign");
+			made.transform.position = new Vector3(0.5f, 0.2f, 0);
+			MoveUIBase move = made.AddComponent<MoveUIBase>();
+			move.xDir = move.yDir = move.left = move.up = true;
+			move.time = 1;
+		});
+		Host.Run(2);
+		Assert.Equal(0.5f, sign.transform.position.x, 3);
+		Assert.Equal(0.2f, sign.transform.position.y, 3);
 	}
 }
