@@ -27,6 +27,8 @@ public class DamageSlider : MonoBehaviour {
 	
 	public void DamageReport(){
 
+		// A new report ends the drain still running, so only one drains the slider.
+		StopAllCoroutines();
 		if(StaticVariables._carDamage==30f){
 			StartCoroutine(MinusDamage(0.05f));
 		}else if(StaticVariables._carDamage==60f){

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Object> doomed = new List<Object>();
 		internal static string pendingLevel;
 		static bool building, clicked;

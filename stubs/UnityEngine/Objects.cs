@@ -151,6 +151,8 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName) =>
 			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Members).Invoke(this, null));
 
+		public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
+
 		public void Invoke(string methodName, float time) => StartCoroutine(InvokeLater(methodName, time));
 
 		IEnumerator InvokeLater(string methodName, float time)
